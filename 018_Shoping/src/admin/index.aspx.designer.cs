@@ -1,0 +1,7 @@
+namespace Shoping.admin
+{
+    public partial class index
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+    }
+}

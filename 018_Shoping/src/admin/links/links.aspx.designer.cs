@@ -1,0 +1,17 @@
+namespace Shoping.admin.links
+{
+    public partial class links
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.GridView GridView1;
+
+        protected global::System.Web.UI.WebControls.TextBox tbName;
+
+        protected global::System.Web.UI.WebControls.TextBox tbLink;
+
+        protected global::System.Web.UI.WebControls.Button Button1;
+
+        protected global::System.Web.UI.WebControls.Button Button2;
+    }
+}

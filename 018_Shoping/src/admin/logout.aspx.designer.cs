@@ -1,0 +1,7 @@
+namespace Shoping.admin
+{
+    public partial class logout
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,15 @@
+namespace Shoping.admin.product
+{
+    public partial class addClass
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.TextBox tbClassName;
+
+        protected global::System.Web.UI.WebControls.DropDownList ddlClass;
+
+        protected global::System.Web.UI.WebControls.DropDownList ddlClass1;
+
+        protected global::System.Web.UI.WebControls.Button Button1;
+    }
+}
