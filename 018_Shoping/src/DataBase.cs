@@ -4,6 +4,7 @@ using System.Web;
 //------连接sql数据库
 using System.Data;
 using System.Data.SqlClient;
+using System.Data.Common;
 using System.Configuration;
 using System.Web.UI.WebControls;
 
@@ -135,6 +136,42 @@ public class DataBase
             conn.Close();
             return dt;
         }
+    }
+
+
+    /// <summary>
+    /// 把参数数组转成Hashtable参数（参数名去掉@）
+    /// </summary>
+    private static Hashtable ToHashtable(DbParameter[] parms)
+    {
+        Hashtable htParms = new Hashtable();
+        foreach (DbParameter parm in parms)
+        {
+            htParms.Add(parm.ParameterName.TrimStart('@'), parm.Value);
+        }
+        return htParms;
+    }
+    // 以下三个方法是泛型的，所以第三个参数传null的调用仍然选择Hashtable的版本
+    /// <summary>
+    /// 执行带SqlParameter参数的增删改方法
+    /// </summary>
+    public static int ExecuteNonQuery<T>(String cmdText, CommandType cmdType, T[] parms) where T : DbParameter
+    {
+        return ExecuteNonQuery(cmdText, cmdType, ToHashtable(parms));
+    }
+    /// <summary>
+    /// 执行带SqlParameter参数的查询并返回第一行
+    /// </summary>
+    public static object ExecuteScalar<T>(String cmdText, CommandType cmdType, T[] parms) where T : DbParameter
+    {
+        return ExecuteScalar(cmdText, cmdType, ToHashtable(parms));
+    }
+    /// <summary>
+    /// 执行带SqlParameter参数的查询，返回DataTable
+    /// </summary>
+    public static DataTable ExecuteDataTable<T>(String cmdText, CommandType cmdType, T[] parms) where T : DbParameter
+    {
+        return ExecuteDataTable(cmdText, cmdType, ToHashtable(parms));
     }
 
 
