@@ -1,0 +1,23 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="DataListDemo.DataListDemo" %>
+<!DOCTYPE html>
+<html>
+<head><title>DataList 分页</title></head>
+<body>
+    <form id="form1" runat="server">
+        <asp:DataList ID="DataList1" runat="server" OnItemDataBound="DataList1_ItemDataBound" OnItemCommand="DataList1_ItemCommand">
+            <ItemTemplate>
+                <%# Eval("au_id") %> <%# Eval("au_fname") %> <%# Eval("au_lname") %> <%# Eval("city") %>
+            </ItemTemplate>
+            <FooterTemplate>
+                第<asp:Label ID="lblCurrentPage" runat="server" />页 / 共<asp:Label ID="lblPageCount" runat="server" />页
+                <asp:LinkButton ID="lbFirst" runat="server" CommandName="first">首页</asp:LinkButton>
+                <asp:LinkButton ID="lbPrior" runat="server" CommandName="prior">上页</asp:LinkButton>
+                <asp:LinkButton ID="lbNext" runat="server" CommandName="next">下页</asp:LinkButton>
+                <asp:LinkButton ID="lbLast" runat="server" CommandName="last">尾页</asp:LinkButton>
+                <asp:TextBox ID="txtPage" runat="server" Columns="3" />
+                <asp:Button ID="btnGo" runat="server" CommandName="go" Text="GO" />
+            </FooterTemplate>
+        </asp:DataList>
+    </form>
+</body>
+</html>
