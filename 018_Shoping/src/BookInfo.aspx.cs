@@ -53,7 +53,7 @@ namespace Shoping
             cart _cart = new cart();
             if (_cart.AddProductToShoppingCart(product) > -1)//添加到购物车
             {
-                Response.Write("<script language=javascript>function window.onload(){alert('恭喜您，添加商品到购物车成功！');}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('恭喜您，添加商品到购物车成功！');}</script>");
             }
         }
 

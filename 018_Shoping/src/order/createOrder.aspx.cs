@@ -19,7 +19,7 @@ namespace Shoping.order
         {
             if (Session["UserID"] == null)
             {
-                Response.Redirect("~/User/Login.aspx");
+                Response.Redirect("~/user/Login.aspx");
             }
             else
             {
@@ -84,7 +84,7 @@ namespace Shoping.order
 
                 DataBase.ExecuteNonQuery(strSql1, CommandType.Text, null);
 
-                Response.Write("<script language=javascript>function window.onload(){alert('订单提交成功！订单号为：" + number + "');}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('订单提交成功！订单号为：" + number + "');}</script>");
             }
         }
         protected void btBuy_Click(object sender, EventArgs e)

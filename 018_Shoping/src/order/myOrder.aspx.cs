@@ -26,7 +26,7 @@ namespace Shoping.order
             }
             else
             {
-                Response.Redirect("login.aspx");
+                Response.Redirect("../user/Login.aspx");
             }
         }
 

@@ -45,7 +45,7 @@ namespace Shoping.user
             try
             {
                 DataBase.ExecuteNonQuery(strSql, CommandType.Text, htParms);
-                Response.Write("<script language=javascript>function window.onload(){alert('注册成功！');location.href='../index.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('注册成功！');location.href='../Default.aspx'}</script>");
             }
             catch (Exception)
             {

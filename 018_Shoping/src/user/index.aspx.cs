@@ -22,7 +22,7 @@ namespace Shoping.user
             }
             else
             {
-                Response.Redirect("login.aspx");
+                Response.Redirect("Login.aspx");
             }
         }
     }

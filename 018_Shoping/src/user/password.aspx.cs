@@ -38,11 +38,11 @@ namespace Shoping.user
                 string strSql = "update [User] set Password=@Password where Username=@Username";
                 DataBase.ExecuteNonQuery(strSql, CommandType.Text, htParms);
 
-                Response.Write("<script language=javascript>function window.onload(){alert('密码修改成功！');}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('密码修改成功！');}</script>");
             }
             else 
             {
-                Response.Write("<script language=javascript>function window.onload(){alert('原密码输入错误！');}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('原密码输入错误！');}</script>");
             }
         }
     }

@@ -45,7 +45,7 @@ namespace Shoping.user
             }
             else
             {
-                Response.Redirect("login.aspx");
+                Response.Redirect("Login.aspx");
             }
 
 
@@ -65,7 +65,7 @@ namespace Shoping.user
             try
             {
                 DataBase.ExecuteNonQuery(strSql, CommandType.Text, htParms);
-                Response.Write("<script language=javascript>function window.onload(){alert('修改成功！');location.href='password.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('修改成功！');location.href='password.aspx'}</script>");
             }
             catch (Exception)
             {
