@@ -9,7 +9,7 @@ public class Shop018 : ICollectionFixture<App018> { }
 [Collection("018")]
 public class StorefrontTests
 {
-    const string C = "ctl00$ContentPlaceHolder1$";
+    public const string C = "ctl00$ContentPlaceHolder1$";
     readonly App018 app;
     public StorefrontTests(App018 app) { this.app = app; }
 

@@ -47,6 +47,13 @@ public class Browser
 
     public string Post(params string[] changes) => Send(new HttpRequestMessage(HttpMethod.Post, Action()) { Content = new FormUrlEncodedContent(Fields(changes)) });
 
+    // Clicks the first postback link (a LinkButton, or a GridView command) that follows the marker text.
+    public string PostBackAfter(string marker)
+    {
+        var link = Regex.Match(Html[Html.IndexOf(marker)..], "__doPostBack\\(&#39;(.*?)&#39;,&#39;(.*?)&#39;\\)");
+        return Post("__EVENTTARGET=" + link.Groups[1].Value, "__EVENTARGUMENT=" + link.Groups[2].Value);
+    }
+
     public string PostFile(string name, string fileName, byte[] data, params string[] changes)
     {
         var content = new MultipartFormDataContent();

@@ -39,7 +39,7 @@ namespace Shoping.admin.links
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, parameters);
-                Response.Write("<script language=javascript>function window.onload(){alert('修改成功！');location.href='links.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('修改成功！');location.href='links.aspx'}</script>");
             }
             catch (Exception)
             {

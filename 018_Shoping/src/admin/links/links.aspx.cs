@@ -36,7 +36,7 @@ namespace Shoping.admin.links
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, parameters);
-                Response.Write("<script language=javascript>function window.onload(){alert('添加成功！');location.href='links.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('添加成功！');location.href='links.aspx'}</script>");
             }
             catch (Exception)
             {
@@ -51,7 +51,7 @@ namespace Shoping.admin.links
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, null);
-                Response.Write("<script language=javascript>function window.onload(){alert('删除成功！');location.href='links.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('删除成功！');location.href='links.aspx'}</script>");
             }
             catch (Exception exc)
             {

@@ -40,16 +40,16 @@ namespace Shoping.admin.order
                 try
                 {
                     DataBase.ExecuteNonQuery(sql, CommandType.Text, null);
-                    Response.Write("<script language=javascript>function window.onload(){alert('提交成功！');location.href='order.aspx'}</script>");
+                    Response.Write("<script language=javascript>window.onload=function(){alert('提交成功！');location.href='order.aspx'}</script>");
                 }
                 catch (Exception)
                 {
-                    Response.Write("<script language=javascript>function window.onload(){alert('提交失败！');location.href='order.aspx'}</script>");
+                    Response.Write("<script language=javascript>window.onload=function(){alert('提交失败！');location.href='order.aspx'}</script>");
                 }
             }
             else
             {
-                Response.Write("<script language=javascript>function window.onload(){alert('订单已经处理！');location.href='order.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('订单已经处理！');location.href='order.aspx'}</script>");
             }
         }
     }

@@ -40,7 +40,7 @@ namespace Shoping.admin.product
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, parameters);
-                Response.Write("<script language=javascript>function window.onload(){alert('添加成功！');location.href='classes.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('添加成功！');location.href='classes.aspx'}</script>");
             }
             catch (Exception)
             {

@@ -53,7 +53,7 @@ namespace Shoping.admin.product
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, parameters);
-                Response.Write("<script language=javascript>function window.onload(){alert('添加成功！');location.href='product.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('添加成功！');location.href='product.aspx'}</script>");
             }
             catch (Exception exc)
             {
@@ -66,7 +66,7 @@ namespace Shoping.admin.product
         //新增加一个上传图片的方法
         public string GetShopLogoName(ref FileUpload upload)
         {
-            string ImgPath = Server.MapPath("../UpLoad/");
+            string ImgPath = Server.MapPath("../upload/");
             string LogoName = DataBase.UploadPic(ref upload, ImgPath);
             return LogoName;
         }

@@ -57,7 +57,7 @@ namespace Shoping.admin.product
 
         public string GetShopLogoName(ref FileUpload upload)
         {
-            string ImgPath = Server.MapPath("../UpLoad/");
+            string ImgPath = Server.MapPath("../upload/");
             string LogoName = DataBase.UploadPic(ref upload, ImgPath);
             return LogoName;
         }
@@ -104,7 +104,7 @@ namespace Shoping.admin.product
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, parameters);
-                Response.Write("<script language=javascript>function window.onload(){alert('修改成功！');location.href='product.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('修改成功！');location.href='product.aspx'}</script>");
             }
             catch (Exception)
             {

@@ -31,7 +31,7 @@ namespace Shoping.admin.product
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, null);
-                Response.Write("<script language=javascript>function window.onload(){alert('删除成功！');location.href='product.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('删除成功！');location.href='product.aspx'}</script>");
             }
             catch (Exception exc)
             {

@@ -55,7 +55,7 @@ namespace Shoping.admin.user
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, parameters);
-                Response.Write("<script language=javascript>function window.onload(){alert('修改成功！');location.href='userList.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('修改成功！');location.href='userList.aspx'}</script>");
             }
             catch (Exception)
             {

@@ -31,7 +31,7 @@ namespace Shoping.admin.user
             try
             {
                 DataBase.ExecuteNonQuery(sql, CommandType.Text, null);
-                Response.Write("<script language=javascript>function window.onload(){alert('删除成功！');location.href='userList.aspx'}</script>");
+                Response.Write("<script language=javascript>window.onload=function(){alert('删除成功！');location.href='userList.aspx'}</script>");
             }
             catch (Exception exc)
             {
