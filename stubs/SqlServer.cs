@@ -89,7 +89,7 @@ class Session
                 {
                     case 0x12: w.Write(new byte[] { 0, 0, 11, 0, 6, 1, 0, 17, 0, 1, 0xFF, 10, 0, 0, 0, 0, 0, 2 }); break;
                     case 0x10: Login(data); break;
-                    case 0x01: Run(Encoding.Unicode.GetString(data, Headers(data), data.Length - Headers(data)), null, false); break;
+                    case 0x01: Execute(Encoding.Unicode.GetString(data, Headers(data), data.Length - Headers(data)), null, false); break;
                     case 0x03: Rpc(data); break;
                     default: Done(0xFD, type == 0x06 ? 0x20 : 0, 0); break;
                 }
@@ -184,7 +184,7 @@ class Session
             Done(0xFE, 2, 0);
             return;
         }
-        Run((string)values[0].Value, values.Skip(2), true);
+        Execute((string)values[0].Value, values.Skip(2), true);
     }
 
     object ReadValue(BinaryReader r)
@@ -244,7 +244,7 @@ class Session
     static DateTime Date(int days, uint ticks) => new DateTime(1900, 1, 1).AddDays(days).AddMilliseconds(Math.Round(ticks / 0.3));
 
     // Runs one batch or sp_executesql statement; inside an RPC the statement ends in DONEINPROC, the call in DONEPROC.
-    void Run(string sql, IEnumerable<KeyValuePair<string, object>> parameters, bool rpc)
+    void Execute(string sql, IEnumerable<KeyValuePair<string, object>> parameters, bool rpc)
     {
         byte done = rpc ? (byte)0xFF : (byte)0xFD;
         lock (db)

@@ -14,15 +14,17 @@ public class WebApp : IDisposable
         Port = 8000 + int.Parse(app[..3]);
         serve = Process.Start(new ProcessStartInfo("bash", "serve " + app) { WorkingDirectory = ConsoleTests.Root, RedirectStandardOutput = true });
         using var http = new HttpClient();
-        for (var tries = 0; ; tries++)
+        for (var tries = 0; tries < 120; tries++)
         {
             try
             {
-                if (http.GetAsync($"http://127.0.0.1:{Port}/").Result.StatusCode != HttpStatusCode.BadGateway) break;
+                if (http.GetAsync($"http://127.0.0.1:{Port}/").Result.StatusCode != HttpStatusCode.BadGateway) return;
             }
-            catch (AggregateException) when (tries < 120) { }
+            catch (AggregateException) { }
             Thread.Sleep(500);
         }
+        serve.Kill(true);
+        throw new TimeoutException(app + " did not answer within a minute");
     }
 
     public Browser Browser() => new Browser(Port);
