@@ -63,6 +63,7 @@ public class ListDataBindTests : IClassFixture<App009>
     public void ShowsTheChosenCountry()
     {
         var html = browser.Get("webform1.aspx");
+        Assert.Contains("charset=utf-8", browser.ContentType);
         Assert.Contains("<option value=\"美国\">美国</option>", html);
         html = browser.Post("DropDownList1=中国", "Button1=确定");
         Assert.Contains("您喜欢去的国家是：中国", html);

@@ -39,6 +39,7 @@ public class Browser
     readonly HttpClient http;
     public Uri Url;
     public string Html;
+    public string ContentType;
 
     public Browser(int port)
     {
@@ -68,6 +69,7 @@ public class Browser
     {
         var response = http.Send(request);
         Url = response.RequestMessage.RequestUri;
+        ContentType = response.Content.Headers.ContentType?.ToString();
         return Html = response.Content.ReadAsStringAsync().Result;
     }
 
