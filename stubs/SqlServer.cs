@@ -14,6 +14,8 @@ using Microsoft.Data.Sqlite;
 
 static class SqlServer
 {
+    // How a datetime is stored: ISO text, which sorts and compares in time order.
+    public const string DateFormat = "yyyy-MM-dd HH:mm:ss.fff";
     public static readonly Dictionary<string, SqliteConnection> Catalogs = new(StringComparer.OrdinalIgnoreCase);
 
     static void Main(string[] args)
@@ -35,7 +37,7 @@ static class SqlServer
         var db = new SqliteConnection("Data Source=:memory:");
         db.Open();
         db.CreateFunction("todatetime", (object value) =>
-            value is string text && TryDate(text, out var date) ? date.ToString("yyyy-MM-dd HH:mm:ss.fff") : value);
+            value is string text && TryDate(text, out var date) ? date.ToString(DateFormat) : value);
         var command = db.CreateCommand();
         command.CommandText = schema;
         command.ExecuteNonQuery();
@@ -256,7 +258,7 @@ class Session
                 foreach (var parameter in parameters ?? Enumerable.Empty<KeyValuePair<string, object>>())
                 {
                     var value = parameter.Value;
-                    command.Parameters.AddWithValue(parameter.Key, value is DateTime d ? d.ToString("yyyy-MM-dd HH:mm:ss.fff") : value);
+                    command.Parameters.AddWithValue(parameter.Key, value is DateTime d ? d.ToString(SqlServer.DateFormat) : value);
                 }
                 using var reader = command.ExecuteReader();
                 bool results = false;

@@ -104,10 +104,7 @@ public class AdminTests
     [Fact]
     public void OrdersAreProcessedOnceAndListTheirBooks()
     {
-        var shopper = StorefrontTests.Login(app, StorefrontTests.Register(app), "pw1");
-        shopper.Get("order/shopingcart.aspx?bookID=2");
-        shopper.Get("order/createOrder.aspx");
-        var number = Regex.Match(shopper.Post(StorefrontTests.C + "btCreate=提交订单"), "订单号为：(\\d+)").Groups[1].Value;
+        var number = StorefrontTests.PlaceOrder(StorefrontTests.Login(app, StorefrontTests.Register(app), "pw1"), 2);
         var browser = Login("admin", "admin");
         var html = browser.Get("admin/order/order.aspx");
         Assert.Contains("未处理", html[html.IndexOf(number)..]);

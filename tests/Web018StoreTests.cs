@@ -34,6 +34,14 @@ public class StorefrontTests
         return user;
     }
 
+    // Puts one book in the shopper's cart and submits the order; returns the order number from the alert.
+    public static string PlaceOrder(Browser shopper, int bookId)
+    {
+        shopper.Get("order/shopingcart.aspx?bookID=" + bookId);
+        shopper.Get("order/createOrder.aspx");
+        return Regex.Match(shopper.Post(C + "btCreate=提交订单"), "订单号为：(\\d+)").Groups[1].Value;
+    }
+
     [Fact]
     public void HomePageListsClassesAndPagesTheBooks()
     {
@@ -111,12 +119,9 @@ public class StorefrontTests
     public void CreateOrderWritesTheOrderThatMyOrderLists()
     {
         var browser = Login(app, Register(app), "pw1");
-        browser.Get("order/shopingcart.aspx?bookID=1");
-        browser.Get("order/createOrder.aspx");
-        var html = browser.Post(C + "btCreate=提交订单");
-        var number = Regex.Match(html, "订单号为：(\\d+)").Groups[1].Value;
+        var number = PlaceOrder(browser, 1);
         Assert.NotEmpty(number);
-        html = browser.Get("order/myOrder.aspx");
+        var html = browser.Get("order/myOrder.aspx");
         Assert.Contains("<td>" + number + "</td><td>45</td><td>1</td>", html);
         Assert.Contains("未处理", html);
     }
