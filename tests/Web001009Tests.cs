@@ -5,8 +5,9 @@ public class App009 : WebApp { public App009() : base("009_ListDataBind") { } }
 
 public class DataListDemoTests : IClassFixture<App001>
 {
+    readonly App001 app;
     readonly Browser browser;
-    public DataListDemoTests(App001 app) { browser = app.Browser(); }
+    public DataListDemoTests(App001 app) { this.app = app; browser = app.Browser(); }
 
     static string Page(string html) => System.Text.RegularExpressions.Regex.Match(html, "lblCurrentPage\">(\\d+)</span>").Groups[1].Value;
 
@@ -25,6 +26,7 @@ public class DataListDemoTests : IClassFixture<App001>
         Assert.Equal("3", Page(html));
         Assert.Contains("274-80-9391 Dean Straight", html);
         Assert.Contains("class=\"aspNetDisabled\">下页", html);
+        app.Browser().Get("DataListDemo.aspx");
         html = browser.Post("__EVENTTARGET=DataList1$ctl01$lbPrior");
         Assert.Equal("2", Page(html));
         html = browser.Post("__EVENTTARGET=DataList1$ctl02$lbFirst");

@@ -29,6 +29,22 @@ public class AdminTests
         Assert.EndsWith("/admin/login.aspx", browser.Url.AbsolutePath);
     }
 
+    [Theory]
+    [InlineData("links/links.aspx")]
+    [InlineData("product/classes.aspx")]
+    [InlineData("product/addClass.aspx")]
+    [InlineData("product/product.aspx")]
+    [InlineData("product/addProduct.aspx")]
+    [InlineData("order/order.aspx")]
+    [InlineData("order/orderInfo.aspx?id=1")]
+    [InlineData("user/userList.aspx")]
+    public void PagesSendAVisitorToLogin(string page)
+    {
+        var browser = app.Browser();
+        browser.Get("admin/" + page);
+        Assert.EndsWith("/admin/login.aspx", browser.Url.AbsolutePath);
+    }
+
     [Fact]
     public void LoginLetsTheManagerInAndLogoutEndsIt()
     {
@@ -65,6 +81,8 @@ public class AdminTests
         var browser = Login("admin", "admin");
         browser.Get("admin/product/addClass.aspx");
         Assert.Contains("alert('添加成功！')", browser.Post("tbClassName=散文", "ddlClass=3", "ddlClass1=二级分类", "Button1=添加"));
+        browser.Get("admin/product/addClass.aspx");
+        browser.Post("tbClassName=杂文", "ddlClass=3", "ddlClass1=二级分类", "Button1=添加");
         var html = browser.Get("admin/product/classes.aspx");
         Assert.Contains("<td>散文</td><td>3</td><td>二级分类</td>", html);
         Assert.Contains(">散文</a>", browser.Get("Default.aspx?firstId=3"));
@@ -76,6 +94,11 @@ public class AdminTests
         Assert.Contains("<td>随笔</td><td>2</td>", browser.Html);
         Assert.Contains("alert('删除成功！')", browser.PostBackAfter("随笔"));
         Assert.DoesNotContain("随笔", browser.Get("admin/product/classes.aspx"));
+        var parent = Id(browser.Html, "杂文", "editClasses.aspx");
+        browser.Get("admin/product/addClass.aspx");
+        browser.Post("tbClassName=短文", "ddlClass=" + parent, "ddlClass1=二级分类", "Button1=添加");
+        html = browser.Get("admin/product/editClasses.aspx?id=" + Id(browser.Get("admin/product/classes.aspx"), "短文", "editClasses.aspx"));
+        Assert.Contains("<option selected=\"selected\" value=\"" + parent + "\">杂文</option>", html);
     }
 
     [Fact]
@@ -95,7 +118,9 @@ public class AdminTests
         html = browser.Get("admin/product/editProduct.aspx?id=" + id);
         Assert.Contains("<option selected=\"selected\" value=\"6\">小说</option>", html);
         Assert.Contains("alert('修改成功！')", browser.Post("tbPrice=42", "Button1=修改"));
-        Assert.Contains(">42</span>", browser.Get("BookInfo.aspx?bookID=" + id));
+        html = browser.Get("BookInfo.aspx?bookID=" + id);
+        Assert.Contains(">42</span>", html);
+        Assert.Contains("src=\"admin/upload/" + file + "\"", html);
         browser.Get("admin/product/product.aspx");
         Assert.Contains("alert('删除成功！')", browser.PostBackAfter("水浒传"));
         Assert.DoesNotContain("水浒传", browser.Get("admin/product/product.aspx"));
@@ -112,8 +137,12 @@ public class AdminTests
         html = browser.Get("admin/order/order.aspx");
         Assert.Contains("已处理", html[html.IndexOf(number)..]);
         Assert.Contains("alert('订单已经处理！')", browser.PostBackAfter(number));
-        html = browser.Get("admin/order/orderInfo.aspx?id=" + Id(browser.Get("admin/order/order.aspx"), number, "orderInfo.aspx"));
-        Assert.Contains("<td>ASP.NET网站开发</td><td>52</td><td>1</td>", html);
+        var id = int.Parse(Id(browser.Get("admin/order/order.aspx"), number, "orderInfo.aspx"));
+        Assert.Contains("<td>ASP.NET网站开发</td><td>52</td><td>1</td>", browser.Get("admin/order/orderInfo.aspx?id=" + id));
+        var shopper = StorefrontTests.Login(app, StorefrontTests.Register(app), "pw1");
+        shopper.Get("order/shopingcart.aspx?bookID=3");
+        StorefrontTests.PlaceOrder(shopper, 4);
+        Assert.Contains("<td>SQL Server教程</td>", browser.Get("admin/order/orderInfo.aspx?id=" + (id + 2)));
     }
 
     [Fact]
@@ -127,5 +156,18 @@ public class AdminTests
         Assert.Contains("<td>" + user + "</td><td>王五</td>", browser.Get("admin/user/userList.aspx"));
         Assert.Contains("alert('删除成功！')", browser.PostBackAfter(user));
         Assert.DoesNotContain(user, browser.Get("admin/user/userList.aspx"));
+    }
+
+    [Fact]
+    public void AUserEditPostedAfterLogoutIsRefused()
+    {
+        var user = StorefrontTests.Register(app);
+        var browser = Login("admin", "admin");
+        var form = browser.Get("admin/user/userInfo.aspx?id=" + Id(browser.Get("admin/user/userList.aspx"), user, "userInfo.aspx"));
+        var page = browser.Url;
+        browser.Get("admin/logout.aspx");
+        (browser.Html, browser.Url) = (form, page);
+        browser.Post("tbName=王五", "Button1=修改");
+        Assert.EndsWith("/admin/login.aspx", browser.Url.AbsolutePath);
     }
 }

@@ -56,6 +56,8 @@ public class StorefrontTests
         html = browser.Post("__EVENTTARGET=" + C + "BookList1$DataList1$ctl06$lbNext");
         Assert.Equal(2, Books(html));
         Assert.Contains(">C#程序设计</a>", html);
+        app.Browser().Get("");
+        Assert.Equal(6, Books(browser.Post("__EVENTTARGET=" + C + "BookList1$DataList1$ctl02$lbPrior")));
     }
 
     [Fact]
@@ -85,6 +87,9 @@ public class StorefrontTests
         html = browser.Post(C + "btnBuy=购买");
         Assert.Contains("window.onload=function(){alert('恭喜您，添加商品到购物车成功！');}", html);
         Assert.Contains("<td>红楼梦</td>", browser.Get("order/shopingcart.aspx"));
+        html = browser.Get("BookInfo.aspx?bookID=999");
+        Assert.Contains(">购物车</a>", html);
+        Assert.DoesNotContain("btnBuy", html);
     }
 
     [Fact]
@@ -108,6 +113,7 @@ public class StorefrontTests
     [InlineData("order/myOrder.aspx")]
     [InlineData("user/index.aspx")]
     [InlineData("user/userInfo.aspx")]
+    [InlineData("user/password.aspx")]
     public void PagesForUsersSendAVisitorToLogin(string page)
     {
         var browser = app.Browser();
@@ -176,6 +182,8 @@ public class StorefrontTests
         browser.Get("user/logout.aspx");
         Assert.EndsWith("/Default.aspx", browser.Url.AbsolutePath);
         browser.Get("user/index.aspx");
+        Assert.EndsWith("/user/Login.aspx", browser.Url.AbsolutePath);
+        browser.Get("order/createOrder.aspx");
         Assert.EndsWith("/user/Login.aspx", browser.Url.AbsolutePath);
     }
 }

@@ -20,10 +20,17 @@ namespace DataListDemo
         protected DataList DataList1;
         private string strCon =System.Web.Configuration.WebConfigurationManager.ConnectionStrings["pubsConnectionString"].ConnectionString;
         /// <summary>
-        /// Static, so the paging state is shared by every request and every user of this page, not
-        /// kept per session.
+        /// Kept in the session, so each visitor pages from his own position.
         /// </summary>
-        private static PagedDataSource pds = new PagedDataSource();
+        private PagedDataSource pds
+        {
+            get
+            {
+                if (Session["pds"] == null)
+                    Session["pds"] = new PagedDataSource();
+                return (PagedDataSource)Session["pds"];
+            }
+        }
 
         /// <summary>
         /// Takes a zero-based page index; it reloads the whole authors table on each call and lets

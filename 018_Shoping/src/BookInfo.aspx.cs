@@ -28,6 +28,11 @@ namespace Shoping
             {
                 string strSql = "select * from [product] where id=" + bookID;
                 DataTable dt = DataBase.ExecuteDataTable(strSql, CommandType.Text, null);
+                if (dt == null)
+                {
+                    btnBuy.Visible = false;
+                    return;
+                }
 
                 lbName.Text = dt.Rows[0]["name"].ToString();
                 lbPrice.Text = dt.Rows[0]["price"].ToString();

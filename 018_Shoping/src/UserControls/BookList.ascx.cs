@@ -12,11 +12,19 @@ namespace Shoping.UserControls
         protected Label Label1;
         protected DataList DataList1;
 
-        //分页 protected usercontrol 引用的     static Data定义
+        //分页 protected usercontrol 引用的     Session Data定义
         protected int firstId = -1;
         protected int secondId = -1;
 
-        private static PagedDataSource pds = new PagedDataSource();
+        private PagedDataSource pds
+        {
+            get
+            {
+                if (Session["BookList.pds"] == null)
+                    Session["BookList.pds"] = new PagedDataSource();
+                return (PagedDataSource)Session["BookList.pds"];
+            }
+        }
 
         protected void Page_Load(object sender, EventArgs e)
         {

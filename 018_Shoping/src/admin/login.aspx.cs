@@ -43,7 +43,7 @@ namespace Shoping.admin
             catch (Exception)
             {
             }
-            if (tbUserName.Text != adminName)
+            if (tbUserName.Text.Trim() != adminName)
             {
                 this.Page.RegisterStartupScript("alert", "<script lanauage='javascript'>alert('用户名不存在，请重新输入！')</script>");
                 return;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -17,7 +18,7 @@ namespace Shoping.order
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Session["UserID"] == null)
+            if (Session["UserID"] == null || Session["UserID"] == "")
             {
                 Response.Redirect("~/user/Login.aspx");
             }
@@ -73,8 +74,8 @@ namespace Shoping.order
 
                 //获取刚保存进的信息的ID
                 string orderId = "";
-                string orderSql = "select id from [order] order by datetimes desc";
-               orderId = DataBase.ExecuteScalar(orderSql, CommandType.Text, null).ToString();
+                string orderSql = "select id from [order] where userId=@userId order by id desc";
+               orderId = DataBase.ExecuteScalar(orderSql, CommandType.Text, new SqlParameter[] { new SqlParameter("@userId", userId) }).ToString();
 
                 //写入订单详情表
                 string strSql1 = "insert into [orderList] (orderId,productId,count) values('";

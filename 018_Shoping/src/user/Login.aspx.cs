@@ -51,7 +51,7 @@ namespace Shoping.user
                 catch (Exception)
                 {
                 }
-                if (tbUserName.Text != userName)
+                if (tbUserName.Text.Trim() != userName)
                 {
                     this.Page.RegisterStartupScript("alert", "<script lanauage='javascript'>alert('用户名不存在，请重新输入！')</script>");
                 }

@@ -23,6 +23,8 @@ namespace Shoping.user
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["userName"] == null || Session["userName"] == "")
+                Response.Redirect("Login.aspx");
         }
 
         protected void btUpdate_Click(object sender, EventArgs e)

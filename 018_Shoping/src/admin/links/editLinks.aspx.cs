@@ -43,7 +43,7 @@ namespace Shoping.admin.links
             }
             catch (Exception)
             {
-                Response.Write("alert('修改失败！')");
+                Response.Write("<script language=javascript>alert('修改失败！')</script>");
             }
         }
     }

@@ -12,7 +12,9 @@ namespace Shoping.admin.links
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (Session["adminName"] == null)
+                Response.Redirect("../login.aspx");
+            else if (!IsPostBack)
             {
                 databind();
             }
@@ -40,7 +42,7 @@ namespace Shoping.admin.links
             }
             catch (Exception)
             {
-                Response.Write("alert('添加失败！')");
+                Response.Write("<script language=javascript>alert('添加失败！')</script>");
             }
         }
 

@@ -13,7 +13,9 @@ namespace Shoping.admin.order
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (Session["adminName"] == null)
+                Response.Redirect("../login.aspx");
+            else if (!IsPostBack)
             {
                 databind();
             }

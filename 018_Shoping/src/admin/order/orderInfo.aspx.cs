@@ -12,7 +12,9 @@ namespace Shoping.admin.order
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (Session["adminName"] == null)
+                Response.Redirect("../login.aspx");
+            else if (!IsPostBack)
             {
                 databind();
             }
@@ -32,6 +34,7 @@ namespace Shoping.admin.order
                     this.GridView1.DataBind();
                 }
             }
+            dr.Close();
         }
     }
 }

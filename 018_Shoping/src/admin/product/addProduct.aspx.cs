@@ -12,7 +12,9 @@ namespace Shoping.admin.product
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (Session["adminName"] == null)
+                Response.Redirect("../login.aspx");
+            else if (!IsPostBack)
             {
                 databind();
             }
@@ -58,7 +60,7 @@ namespace Shoping.admin.product
             catch (Exception exc)
             {
                 Response.Write(exc.ToString());
-                Response.Write("alert('添加失败！')");
+                Response.Write("<script language=javascript>alert('添加失败！')</script>");
             }
         }
 

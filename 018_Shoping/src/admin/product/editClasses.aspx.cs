@@ -12,7 +12,7 @@ namespace Shoping.admin.product
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack || Session["adminName"] == null)
             {
                 if (Session["adminName"] == null)
                     Response.Redirect("../login.aspx");
@@ -27,7 +27,7 @@ namespace Shoping.admin.product
                     this.tbClassName.Text = dt.Rows[0]["name"].ToString();
                     this.lbName1.Text = dt.Rows[0]["content"].ToString();
                     int parentId = int.Parse(dt.Rows[0]["parentId"].ToString());
-                    this.ddlClass.SelectedIndex = (parentId - 1);
+                    this.ddlClass.SelectedIndex = ddlClass.Items.IndexOf(ddlClass.Items.FindByValue(parentId.ToString()));
                 }
             }
         }
@@ -58,7 +58,7 @@ namespace Shoping.admin.product
             }
             catch (Exception)
             {
-                Response.Write("alert('修改失败！')");
+                Response.Write("<script language=javascript>alert('修改失败！')</script>");
             }
         }
     }

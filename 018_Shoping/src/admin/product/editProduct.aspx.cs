@@ -12,7 +12,7 @@ namespace Shoping.admin.product
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack || Session["adminName"] == null)
             {
                 if (Session["adminName"] == null)
                     Response.Redirect("../login.aspx");
@@ -28,6 +28,7 @@ namespace Shoping.admin.product
                     this.tbContent.Text = dt.Rows[0]["contents"].ToString();
                     this.lbTime.Text = dt.Rows[0]["CreateDate"].ToString();
                     imageUrl.ImageUrl = pic_path(dt.Rows[0]["imageUrl"].ToString());
+                    ViewState["imageUrl"] = dt.Rows[0]["imageUrl"].ToString();
                     databind();
                     int i;
 
@@ -86,7 +87,7 @@ namespace Shoping.admin.product
             }
             else
             {
-                shopLogoName = "0";
+                shopLogoName = ViewState["imageUrl"].ToString();
             }
 
             string id = Request.QueryString["id"].ToString();
@@ -108,7 +109,7 @@ namespace Shoping.admin.product
             }
             catch (Exception)
             {
-                Response.Write("alert('修改失败！')");
+                Response.Write("<script language=javascript>alert('修改失败！')</script>");
             }
         }
     }

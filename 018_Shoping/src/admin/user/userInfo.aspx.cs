@@ -12,7 +12,7 @@ namespace Shoping.admin.user
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack || Session["adminName"] == null)
             {
                 if (Session["adminName"] == null)
                     Response.Redirect("../login.aspx");
@@ -59,7 +59,7 @@ namespace Shoping.admin.user
             }
             catch (Exception)
             {
-                Response.Write("alert('修改失败！')");
+                Response.Write("<script language=javascript>alert('修改失败！')</script>");
             }
         }
     }

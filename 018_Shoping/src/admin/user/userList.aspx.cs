@@ -11,7 +11,9 @@ namespace Shoping.admin.user
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (Session["adminName"] == null)
+                Response.Redirect("../login.aspx");
+            else if (!IsPostBack)
             {
                 databind();
             }
