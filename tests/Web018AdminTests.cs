@@ -139,6 +139,7 @@ public class AdminTests
         Assert.Contains("alert('订单已经处理！')", browser.PostBackAfter(number));
         var id = int.Parse(Id(browser.Get("admin/order/order.aspx"), number, "orderInfo.aspx"));
         Assert.Contains("<td>ASP.NET网站开发</td><td>52</td><td>1</td>", browser.Get("admin/order/orderInfo.aspx?id=" + id));
+        // A two-book order writes the next two order rows, one per book.
         var shopper = StorefrontTests.Login(app, StorefrontTests.Register(app), "pw1");
         shopper.Get("order/shopingcart.aspx?bookID=3");
         StorefrontTests.PlaceOrder(shopper, 4);
