@@ -15,7 +15,6 @@ namespace DataListDemo
     public class DataListDemo : System.Web.UI.Page
     {
         private SqlConnection sqlcon;
-        private SqlCommand sqlcom;
         protected System.Web.UI.HtmlControls.HtmlForm form1;
         protected DataList DataList1;
         private string strCon =System.Web.Configuration.WebConfigurationManager.ConnectionStrings["pubsConnectionString"].ConnectionString;

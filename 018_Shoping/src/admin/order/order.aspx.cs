@@ -9,8 +9,6 @@ namespace Shoping.admin.order
 {
     public partial class order : System.Web.UI.Page
     {
-        string state = "";
-
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["adminName"] == null)
