@@ -124,7 +124,7 @@ namespace DataListDemo
                         // rejects.
                         if (!txtPage.Text.Equals(""))
                         {
-                            int.TryParse(txtPage.Text.ToString(), out curPageNo);
+                            int.TryParse(txtPage.Text, out curPageNo);
                         }
                         // Accepts 1 to PageCount as typed, then converts to the zero-based index.
                         if ((curPageNo <= 0) || (curPageNo > maxPageNo))

@@ -140,7 +140,7 @@ namespace Shoping.UserControls
                         int newPage = 0;
                         if (!txtPage.Text.Equals(""))
                         {
-                            int.TryParse(txtPage.Text.ToString(), out newPage);
+                            int.TryParse(txtPage.Text, out newPage);
                         }
                         if (newPage <= 0 || newPage > pageCount)
                         {

@@ -52,7 +52,7 @@ namespace Shoping.admin
             {
                 if (tbPassword.Text == adminpassword)
                 {
-                    Session["adminName"] = adminName.ToString();
+                    Session["adminName"] = adminName;
 
                     Response.Redirect("index.aspx");
                 }

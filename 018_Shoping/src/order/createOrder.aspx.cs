@@ -59,8 +59,7 @@ namespace Shoping.order
             {
                 productid=c.BookID.ToString();
                 count = c.Number;
-                int b = System.Convert.ToInt32(c.Price);
-                price = b*count;
+                price = System.Convert.ToInt32(c.Price) * count;
 
                 //插入订单表
                 string strSql = "insert into [order] (number,userId,price,count,datetimes,state) values('";

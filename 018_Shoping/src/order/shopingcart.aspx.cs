@@ -51,7 +51,7 @@ namespace Shoping.order
             cart _cart = new cart();
             gvProduct.DataSource = _cart.BookList;
             gvProduct.DataBind();
-            btUpdate.Enabled = btCreate.Enabled = (gvProduct.Rows.Count > 0) ? true : false;
+            btUpdate.Enabled = btCreate.Enabled = gvProduct.Rows.Count > 0;
         }
         protected void gvProduct_RowCommand(object sender, GridViewCommandEventArgs e)
         {

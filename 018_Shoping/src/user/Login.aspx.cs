@@ -65,7 +65,7 @@ namespace Shoping.user
                     htParms2.Add("Username", tbUserName.Text.Trim());
                     string strSql2 = "select id from [User] where Username=@Username";
                     Session["userId"] = DataBase.ExecuteScalar(strSql2, CommandType.Text, htParms2).ToString();
-                    Session["userName"] = userName.ToString();
+                    Session["userName"] = userName;
 
                     Response.Redirect("index.aspx");
                 }

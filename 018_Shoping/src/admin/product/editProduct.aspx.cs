@@ -65,16 +65,16 @@ namespace Shoping.admin.product
 
         protected string pic_path(string str)
         {
-            string tp1 = "0";
+            string path = "0";
             if (str == "0")
             {
-                tp1 = "../upload/tp1.jpg";
+                path = "../upload/tp1.jpg";
             }
             else
             {
-                tp1 = "../upload/" + str;
+                path = "../upload/" + str;
             }
-            return tp1;
+            return path;
         }
 
         protected void Button1_Click(object sender, EventArgs e)
